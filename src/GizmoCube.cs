@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Draws a cube gizmo in the editor only while the object is selected.
+/// </summary>
+public class GizmoCube : MonoBehaviour {
+
+    void OnDrawGizmosSelected() {
+        
+    }
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Returns its pooled object m_aliveTime seconds after start.
+/// </summary>
+public class ReturnAfter : MonoBehaviour {
+    public float m_aliveTime;
+    private float m_dieTime;
+    
+    private Poolable m_poolable;
+
+    void Awake() {
+        
+    }
+
+    void Start () {
+        
+    }
+    
+    void Update () {
+               
+    }
+
+    /// <summary>
+    /// Resets the timer on borrow, because Start does not run again when a pooled object is reused.
+    /// </summary>
+    public void onPoolBorrow(PoolTicket _ticket) {
+        
+    }
+}
