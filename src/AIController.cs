@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class AIController : MonoBehaviour{
+public partial class AIController : MonoBehaviour, MovableCharacter {
 
     /**
      *  AI components
@@ -59,6 +59,11 @@ public partial class AIController : MonoBehaviour{
 
     private float m_angleChange;
 
+    /// <summary>
+    /// Yaw that rotateTo set; the AI turns toward it while rotating.
+    /// </summary>
+    private Vector3 m_targetRotation;
+
     private float m_spriteAlpha;
 
     private float m_r;
@@ -75,7 +80,8 @@ public partial class AIController : MonoBehaviour{
     }
 
     void Awake() {
-        
+        m_transform = transform;
+        m_logic = FindObjectOfType<GameSceneLogicController>();
     }
 
     public void OnPauseGame() {
@@ -85,9 +91,15 @@ public partial class AIController : MonoBehaviour{
     }
 
     public void activateAI() {
+        m_AIActive = true;
+        if (!m_logic.m_activeAIs.Contains(this)) {
+            m_logic.m_activeAIs.Add(this);
+        }
     }
 
     public void deactivateAI() {
+        m_AIActive = false;
+        m_logic.m_activeAIs.Remove(this);
     }
 
     public void triggerAIActivationTrigger() {
@@ -217,6 +229,10 @@ public partial class AIController : MonoBehaviour{
             angle += 360.0f;
         }
         this.rotateTo(new Vector3(0.0f, angle + _correction, 0.0f));
+    }
+
+    public void rotateTo(Vector3 _rotation) {
+        m_targetRotation = _rotation;
     }
 
     public void update()

@@ -10,11 +10,15 @@ public class Main : MonoBehaviour {
 
 	// Core code...
 	public void Start () {
+		m_game = new TheGame();
+		m_audioManager = new AudioManager();
 	}
 	// Runs every frame...
 	public void Update () {
+		m_game.update();
 	}
 	// Runs every physics iteration...
 	public void FixedUpdate () {
+		m_game.fixedUpdate();
 	}
 }

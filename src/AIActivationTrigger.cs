@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Wakes the AIs and spawners it holds when a player enters it or it is fired.
+/// </summary>
+public class AIActivationTrigger : MonoBehaviour {
+}

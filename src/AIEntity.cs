@@ -1,0 +1,5 @@
+/// <summary>
+/// What setAIEntity configures an AI from.
+/// </summary>
+public class AIEntity {
+}

@@ -1,0 +1,3 @@
+public interface IListenerDispatcher {
+    void handleEvent(int _eventIndex);
+}

@@ -1,0 +1,5 @@
+/// <summary>
+/// What a pooled object gets with onPoolBorrow.
+/// </summary>
+public class PoolTicket {
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A pooled object.
+/// </summary>
+public class Poolable : MonoBehaviour {
+}

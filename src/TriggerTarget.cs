@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// What a Door fires.
+/// </summary>
+public abstract class TriggerTarget : MonoBehaviour {
+    public abstract void trigger();
+}

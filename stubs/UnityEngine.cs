@@ -1,0 +1,240 @@
+// Stand-in for the Unity engine: only the members this project calls. It draws nothing and solves
+// no physics; whoever plays the host sends contacts and visibility with SendMessage, and runs the
+// frame loop with Engine.Frame.
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine {
+
+/// <summary>Unity's player loop: the scene's objects and their frames.</summary>
+public static class Engine {
+    public static List<GameObject> objects = new List<GameObject>();
+    public static bool paused;
+
+    /// <summary>Empties the scene and resets the clock.</summary>
+    public static void Clear() {
+        objects.Clear();
+        paused = false;
+        Time.time = 0;
+    }
+
+    /// <summary>One frame: Start once before a component's first frame, then FixedUpdate, Update
+    /// and LateUpdate on each component of an active object.</summary>
+    public static void Frame(float _deltaTime = 0.02f) {
+        if (paused) return;
+        Time.deltaTime = Time.fixedDeltaTime = _deltaTime;
+        Time.time += _deltaTime;
+        foreach (string message in new[] { "FixedUpdate", "Update", "LateUpdate" }) {
+            foreach (Component c in objects.ToArray().SelectMany(o => o.components.ToArray())) {
+                if (!c.gameObject.activeSelf) continue;
+                if (!c.started) {
+                    c.started = true;
+                    c.call("Start", null);
+                }
+                c.call(message, null);
+            }
+        }
+    }
+}
+
+public class Object {
+    public string name;
+
+    public static T FindObjectOfType<T>() => FindObjectsOfType<T>().FirstOrDefault();
+
+    public static T[] FindObjectsOfType<T>() =>
+        Engine.objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<T>()).ToArray();
+
+    public static void Destroy(GameObject _object) {
+        _object.SetActive(false);
+        Engine.objects.Remove(_object);
+    }
+
+    /// <summary>Copies the public fields of each component, as Unity copies a prefab's inspector
+    /// values; the clone keeps the original's active state and wakes if active.</summary>
+    public static GameObject Instantiate(GameObject _original, Vector3 _position, Quaternion _rotation) {
+        GameObject clone = new GameObject(_original.name);
+        clone.activeSelf = _original.activeSelf;
+        clone.tag = _original.tag;
+        clone.layer = _original.layer;
+        clone.transform.position = _position;
+        clone.transform.rotation = _rotation;
+        clone.transform.localScale = _original.transform.localScale;
+        foreach (Component c in _original.components.Where(c => !(c is Transform))) {
+            Component copy = (Component)System.Activator.CreateInstance(c.GetType());
+            foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
+                f.SetValue(copy, f.GetValue(c));
+            }
+            clone.add(copy);
+        }
+        return clone;
+    }
+}
+
+public class GameObject : Object {
+    internal List<Component> components = new List<Component>();
+    public Transform transform;
+    public string tag = "Untagged";
+    public int layer;
+    public bool activeSelf { get; internal set; } = true;
+
+    public GameObject(string _name = "GameObject") {
+        name = _name;
+        transform = AddComponent<Transform>();
+        Engine.objects.Add(this);
+    }
+
+    public T AddComponent<T>() where T : Component, new() => (T)add(new T());
+
+    internal Component add(Component _component) {
+        _component.gameObject = this;
+        components.Add(_component);
+        if (activeSelf) _component.awake();
+        return _component;
+    }
+
+    /// <summary>Also finds a component by an interface it implements.</summary>
+    public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+
+    /// <summary>Components of an inactive object wake when it is first switched on.</summary>
+    public void SetActive(bool _value) {
+        bool wasActive = activeSelf;
+        activeSelf = _value;
+        if (_value) {
+            foreach (Component c in components.ToArray()) c.awake();
+        } else if (wasActive) {
+            SendMessage("OnDisable");
+        }
+    }
+
+    /// <summary>Calls the method of that name on every component that has one.</summary>
+    public void SendMessage(string _message, object _value = null) {
+        foreach (Component c in components.ToArray()) c.call(_message, _value);
+    }
+}
+
+public class Component : Object {
+    public GameObject gameObject { get; internal set; }
+    public Transform transform => gameObject.transform;
+    internal bool awoken, started;
+
+    public T GetComponent<T>() => gameObject.GetComponent<T>();
+
+    public void SendMessage(string _message, object _value = null) => gameObject.SendMessage(_message, _value);
+
+    internal void awake() {
+        if (awoken) return;
+        awoken = true;
+        call("Awake", null);
+    }
+
+    internal void call(string _message, object _value) {
+        MethodInfo method = GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            .FirstOrDefault(m => m.Name == _message && m.GetParameters().Length <= 1
+                && (m.GetParameters().Length == 0 || _value == null || m.GetParameters()[0].ParameterType.IsInstanceOfType(_value)));
+        method?.Invoke(this, method.GetParameters().Length == 0 ? null : new[] { _value });
+    }
+}
+
+public class MonoBehaviour : Component { }
+
+public class Transform : Component {
+    public Vector3 position;
+    public Vector3 localScale = Vector3.one;
+    public Quaternion rotation = Quaternion.identity;
+    public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+    public Vector3 forward => rotation * Vector3.forward;
+
+    public void Rotate(Vector3 _eulerAngles) => eulerAngles += _eulerAngles;
+}
+
+public class Collider : Component { }
+
+public class Collision { }
+
+public class Renderer : Component { }
+
+public class ParticleEmitter : Component { }
+
+public class CharacterController : Collider {
+    /// <summary>Moves by a speed per second, without its vertical part.</summary>
+    public bool SimpleMove(Vector3 _speed) {
+        _speed.y = 0;
+        transform.position += _speed * Time.deltaTime;
+        return true;
+    }
+}
+
+public class AudioClip : Object { }
+
+public class AudioSource : Component { }
+
+public class Camera : Component { }
+
+public struct Vector3 {
+    public float x, y, z;
+
+    public Vector3(float _x, float _y, float _z) {
+        x = _x;
+        y = _y;
+        z = _z;
+    }
+
+    public static Vector3 zero => new Vector3(0, 0, 0);
+    public static Vector3 one => new Vector3(1, 1, 1);
+    public static Vector3 forward => new Vector3(0, 0, 1);
+    public float magnitude => Mathf.Sqrt(x * x + y * y + z * z);
+    public Vector3 normalized => magnitude > 1e-5f ? this / magnitude : zero;
+
+    public void Normalize() => this = normalized;
+    public static float Distance(Vector3 _a, Vector3 _b) => (_a - _b).magnitude;
+    public static Vector3 operator +(Vector3 _a, Vector3 _b) => new Vector3(_a.x + _b.x, _a.y + _b.y, _a.z + _b.z);
+    public static Vector3 operator -(Vector3 _a, Vector3 _b) => new Vector3(_a.x - _b.x, _a.y - _b.y, _a.z - _b.z);
+    public static Vector3 operator *(Vector3 _a, float _f) => new Vector3(_a.x * _f, _a.y * _f, _a.z * _f);
+    public static Vector3 operator *(float _f, Vector3 _a) => _a * _f;
+    public static Vector3 operator /(Vector3 _a, float _f) => _a * (1 / _f);
+    public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
+}
+
+/// <summary>Held as Euler angles in degrees, each kept in 0..360.</summary>
+public struct Quaternion {
+    public Vector3 eulerAngles;
+
+    public static Quaternion identity => new Quaternion();
+
+    public static Quaternion Euler(Vector3 _angles) => new Quaternion {
+        eulerAngles = new Vector3((_angles.x % 360 + 360) % 360, (_angles.y % 360 + 360) % 360, (_angles.z % 360 + 360) % 360)
+    };
+
+    /// <summary>Turns around z, then x, then y, as Unity does.</summary>
+    public static Vector3 operator *(Quaternion _q, Vector3 _v) {
+        Vector3 a = _q.eulerAngles * Mathf.Deg2Rad;
+        _v = new Vector3(_v.x * Mathf.Cos(a.z) - _v.y * Mathf.Sin(a.z), _v.x * Mathf.Sin(a.z) + _v.y * Mathf.Cos(a.z), _v.z);
+        _v = new Vector3(_v.x, _v.y * Mathf.Cos(a.x) - _v.z * Mathf.Sin(a.x), _v.y * Mathf.Sin(a.x) + _v.z * Mathf.Cos(a.x));
+        return new Vector3(_v.x * Mathf.Cos(a.y) + _v.z * Mathf.Sin(a.y), _v.y, _v.z * Mathf.Cos(a.y) - _v.x * Mathf.Sin(a.y));
+    }
+}
+
+public static class Mathf {
+    public const float Rad2Deg = 180f / System.MathF.PI;
+    public const float Deg2Rad = System.MathF.PI / 180f;
+
+    public static float Atan2(float _y, float _x) => System.MathF.Atan2(_y, _x);
+    public static float Sqrt(float _f) => System.MathF.Sqrt(_f);
+    public static float Sin(float _f) => System.MathF.Sin(_f);
+    public static float Cos(float _f) => System.MathF.Cos(_f);
+}
+
+public static class Time {
+    public static float time, deltaTime, fixedDeltaTime;
+}
+
+public static class Debug {
+    public static void Log(object _message) => System.Console.WriteLine(_message);
+    public static void LogError(object _message) => System.Console.WriteLine(_message);
+
+    /// <summary>Pauses the frame loop, as the editor pauses.</summary>
+    public static void Break() => Engine.paused = true;
+}
+}
