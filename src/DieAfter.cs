@@ -8,10 +8,12 @@ public class DieAfter : MonoBehaviour {
     private float m_dieTime;
 
 	void Start () {
-        
+        m_dieTime = Time.time + m_aliveTime;
 	}
 	
 	void Update () {
-        
+        if (Time.time >= m_dieTime) {
+            Destroy(gameObject);
+        }
 	}
 }

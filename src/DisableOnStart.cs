@@ -7,5 +7,6 @@ public class DisableOnStart : MonoBehaviour
 {
     void Start()
     {
+        gameObject.SetActive(false);
     }
 }

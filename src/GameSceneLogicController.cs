@@ -2,9 +2,46 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// The scene's logic: the players (set in the scene) and the AIs that TheGame runs each frame.
+/// The scene's logic: the players (set in the scene), the AIs that TheGame runs each frame, the
+/// score and the pools of reused objects.
 /// </summary>
 public class GameSceneLogicController : MonoBehaviour {
     public GameObject[] m_players;
     public List<AIController> m_activeAIs = new List<AIController>();
+    public int m_score;
+
+    private Dictionary<GameObject, Stack<GameObject>> m_pools = new Dictionary<GameObject, Stack<GameObject>>();
+
+    public bool isPlayer(GameObject _object) {
+        return System.Array.IndexOf(m_players, _object) >= 0;
+    }
+
+    public Vector3 getPlayersMidPoint() {
+        Vector3 sum = Vector3.zero;
+        foreach (GameObject player in m_players) {
+            sum += player.transform.position;
+        }
+        return sum / m_players.Length;
+    }
+
+    public void addScore(int _score) {
+        m_score += _score;
+    }
+
+    /// <summary>
+    /// Hands out a returned copy of the prefab, or a new one, placed and switched on; Start does
+    /// not run again on a reused copy, so every script on it gets onPoolBorrow.
+    /// </summary>
+    public GameObject borrow(GameObject _prefab, Vector3 _position, Quaternion _rotation) {
+        if (!m_pools.ContainsKey(_prefab)) {
+            m_pools[_prefab] = new Stack<GameObject>();
+        }
+        Stack<GameObject> pool = m_pools[_prefab];
+        GameObject borrowed = pool.Count > 0 ? pool.Pop() : Instantiate(_prefab, _position, _rotation);
+        borrowed.transform.position = _position;
+        borrowed.transform.rotation = _rotation;
+        borrowed.SetActive(true);
+        borrowed.SendMessage("onPoolBorrow", new PoolTicket(pool));
+        return borrowed;
+    }
 }

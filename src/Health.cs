@@ -4,4 +4,22 @@ using UnityEngine;
 /// Hit points of a player, enemy or spawner; at zero its object gets the death message.
 /// </summary>
 public class Health : MonoBehaviour {
+    public float m_maxHealth;
+    public float m_health;
+
+    void Awake() {
+        m_health = m_maxHealth;
+    }
+
+    public void damage(float _damage) {
+        if (m_health <= 0) return;
+        m_health -= _damage;
+        if (m_health <= 0) {
+            SendMessage("death");
+        }
+    }
+
+    public void onPoolBorrow(PoolTicket _ticket) {
+        m_health = m_maxHealth;
+    }
 }

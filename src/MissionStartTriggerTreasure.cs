@@ -22,10 +22,23 @@ public class MissionStartTriggerTreasure : MonoBehaviour {
     public GameObject sfxPickUp;
 
     void Awake() {
-        
+        m_logic = FindObjectOfType<GameSceneLogicController>();
+        m_waveSystem = m_waveSystemGameObject.GetComponent<WaveSystem>();
+        m_endlessSystem = m_waveSystemGameObject.GetComponent<WaveSystemEndless>();
     }
 
     void OnTriggerEnter(Collider _collider) {
-        
+        if (m_animate || !m_logic.isPlayer(_collider.gameObject)) {
+            return;
+        }
+        m_animate = true;
+        m_logic.addScore(m_score);
+        m_shadowBlob.SetActive(false);
+        Instantiate(sfxPickUp, transform.position, transform.rotation);
+        if (m_waveSystem != null) {
+            m_waveSystem.startWaves();
+        } else {
+            m_endlessSystem.startWaves();
+        }
     }
 }

@@ -1,2 +1,8 @@
+/// <summary>
+/// Starts wave after wave, without end.
+/// </summary>
 public class WaveSystemEndless : AbstractWave {
+    protected override bool isLastWave() {
+        return false;
+    }
 }

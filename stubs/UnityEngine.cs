@@ -117,6 +117,7 @@ public class GameObject : Object {
 public class Component : Object {
     public GameObject gameObject { get; internal set; }
     public Transform transform => gameObject.transform;
+    public new string name => gameObject.name;
     internal bool awoken, started;
 
     public T GetComponent<T>() => gameObject.GetComponent<T>();
@@ -129,11 +130,17 @@ public class Component : Object {
         call("Awake", null);
     }
 
+    /// <summary>Calls the method of that name, private ones of base classes too.</summary>
     internal void call(string _message, object _value) {
-        MethodInfo method = GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-            .FirstOrDefault(m => m.Name == _message && m.GetParameters().Length <= 1
-                && (m.GetParameters().Length == 0 || _value == null || m.GetParameters()[0].ParameterType.IsInstanceOfType(_value)));
-        method?.Invoke(this, method.GetParameters().Length == 0 ? null : new[] { _value });
+        for (System.Type type = GetType(); type != null; type = type.BaseType) {
+            MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                .FirstOrDefault(m => m.Name == _message && m.GetParameters().Length <= 1
+                    && (m.GetParameters().Length == 0 || _value == null || m.GetParameters()[0].ParameterType.IsInstanceOfType(_value)));
+            if (method != null) {
+                method.Invoke(this, method.GetParameters().Length == 0 ? null : new[] { _value });
+                return;
+            }
+        }
     }
 }
 
