@@ -14,7 +14,12 @@ GameObject Make(string _name, Vector3 _position) {
 
 GameObject Mummy(Vector3 _position) {
     GameObject mummy = Make("Mummy", _position);
-    mummy.AddComponent<AIController>();
+    AIController ai = mummy.AddComponent<AIController>();
+    ai.m_movingSpeed = 4;
+    ai.m_rotatingSpeed = 360;
+    ai.m_attackRange = 1.5f;
+    mummy.AddComponent<MeleeAttack>();
+    mummy.AddComponent<VisibleIndicator>();
     mummy.AddComponent<Seeker>();
     mummy.AddComponent<CharacterController>();
     mummy.AddComponent<Health>().m_maxHealth = 30;
@@ -41,6 +46,7 @@ enemy.GetComponent<AIController>().activateAI();
 // A treasure whose pick-up starts two waves, each of one spawner of mummies.
 GameObject spawner = Make("Spawner", Vector3.zero);
 spawner.AddComponent<Poolable>();
+spawner.AddComponent<VisibleIndicator>();
 spawner.AddComponent<Health>().m_maxHealth = 20;
 AiSpawnScript spawnScript = spawner.AddComponent<AiSpawnScript>();
 spawnScript.spawnTimer = 1;
@@ -74,6 +80,7 @@ for (int frame = 1; frame <= 150; frame++) {
     Engine.Frame();
     if (frame % 25 == 0) {
         GameObject[] mummies = Engine.objects.Where(o => o.activeSelf && o.name == "Mummy").ToArray();
-        Debug.Log($"t={Time.time:F1}s: {mummies.Length} mummies, the first at {mummies[0].transform.position}");
+        Debug.Log($"t={Time.time:F1}s: {mummies.Length} mummies, the first at {mummies[0].transform.position}, "
+            + $"{Vector3.Distance(mummies[0].transform.position, players[0].transform.position):F1} from {players[0].name}");
     }
 }

@@ -1,2 +1,4 @@
 public enum AIAttackMode {
+    Melee,
+    Shoot
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Linq;
 
 public partial class AIController : MonoBehaviour, MovableCharacter {
 
@@ -15,6 +16,13 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
     public bool m_isDying = false;
 
     private int m_ongoingSeekCount;
+    private Vector3[] m_path;
+    private GameObject m_target;
+    private bool m_isAttacking;
+    /// <summary>
+    /// Distance to the target within which the AI attacks.
+    /// </summary>
+    public float m_attackRange;
 
     /**
      * Internal component references
@@ -76,18 +84,34 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
     private float m_originalAttackCooldown;
 
     public void setAIEntity(AIEntity _entity) {
-        
+        movingSpeed = _entity.m_movingSpeed;
+        m_rotatingSpeed = _entity.m_rotatingSpeed;
+        setAttackCooldown(_entity.m_attackCooldown);
+        m_targetMode = _entity.m_targetMode;
     }
 
     void Awake() {
         m_transform = transform;
         m_logic = FindObjectOfType<GameSceneLogicController>();
+        m_seeker = GetComponent<Seeker>();
+        m_attackComponent = m_attackMode == AIAttackMode.Melee ? GetComponent<MeleeAttack>() : GetComponent<ShootAttack>();
+        m_healthComponent = GetComponent<Health>();
+        m_characterController = GetComponent<CharacterController>();
+        m_AITrigger = FindObjectsOfType<AIActivationTrigger>().FirstOrDefault(t => t.m_targets.Contains(gameObject));
+        m_muzzleTransform = m_transform;
+        m_renderer = GetComponent<Renderer>();
+        GetComponent<VisibleIndicator>().setController(this);
+        m_originalLayer = gameObject.layer;
+        m_originalBaseMovingSpeed = m_movingSpeed;
+        m_originalAttackCooldown = m_attackCooldown;
     }
 
     public void OnPauseGame() {
+        m_isPaused = true;
     }
 
     public void OnResumeGame() {
+        m_isPaused = false;
     }
 
     public void activateAI() {
@@ -103,44 +127,63 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
     }
 
     public void triggerAIActivationTrigger() {
+        m_AITrigger.trigger();
     }
 
     public void trigger() {
-
+        activateAI();
     }
 
     public void ignoreCollider(Collider _collider) {
+        Physics.IgnoreCollision(m_characterController, _collider);
     }
 
     public float movingSpeed {
         set {
+            m_movingSpeed = m_originalBaseMovingSpeed = value;
         }
     }
 
     public float rotatingSpeed {
         set {
+            m_rotatingSpeed = value;
         }
     }
 
     public void onBecameVisible() {
+        m_isVisible = true;
     }
 
     public void onBecameInvisible() {
+        m_isVisible = false;
     }
 
     public void startAttacking(GameObject _target) {
+        m_isAttacking = true;
+        m_attackComponent.startAttacking(_target);
     }
 
     public void stopAttacking() {
+        m_isAttacking = false;
+        m_attackComponent.stopAttacking();
     }
 
+    /// <summary>
+    /// Shows the attack sprite, fading out over half a second, and holds the AI still as long.
+    /// </summary>
     public void meleeAttackMade() {
+        m_spriteShowTime = Time.time;
+        m_disableSpritesTime = m_canWalkTime = Time.time + 0.5f;
     }
 
     public void animateAOE() {
+        meleeAttackMade();
     }
 
     public void fireballShot() {
+        meleeAttackMade();
+        m_stopFireballTime = Time.time + 1.0f;
+        m_burningEmitter.emit = true;
     }
 
     /// <summary>
@@ -155,6 +198,7 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
     }
 
     public void stopMoving() {
+        m_isMoving = false;
     }
 
     /// <summary>
@@ -170,6 +214,10 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
     }
 
     public void stopCharging() {
+        if (!m_charging) return;
+        m_charging = false;
+        m_attackCooldown *= m_chargingSpeedMultiplier;
+        m_movingSpeed /= m_chargingSpeedMultiplier;
     }
 
     /// <summary>
@@ -181,9 +229,11 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
     }
 
     public void stopRotating() {
+        m_isRotating = false;
     }
 
     public void setPosition(Vector3 _position) {        
+        m_transform.position = _position;
     }
 
     public void setRotation(Vector3 _rotation) {
@@ -195,9 +245,16 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
     }
 
     public void updateInMeleeRange() {
+        bool inRange = Vector3.Distance(m_target.transform.position, m_transform.position) <= m_attackRange;
+        if (inRange && !m_isAttacking) {
+            startAttacking(m_target);
+        } else if (!inRange && m_isAttacking) {
+            stopAttacking();
+        }
     }
 
     public void updateSpriteAlpha() {
+        m_spriteAlpha = Mathf.Clamp01((m_disableSpritesTime - Time.time) / (m_disableSpritesTime - m_spriteShowTime));
     }
 
     /// <summary>
@@ -235,12 +292,48 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
         m_targetRotation = _rotation;
     }
 
+    /// <summary>
+    /// Picks the target among the living players by m_targetMode, asks for a way there and attacks
+    /// within reach.
+    /// </summary>
     public void update()
     {
+        if (m_isPaused || m_isDying || !m_AIActive) return;
+        updateSpriteAlpha();
+        if (m_burningEmitter != null && Time.time >= m_stopFireballTime) {
+            m_burningEmitter.emit = false;
+        }
+        m_target = m_logic.m_players.Where(p => p.GetComponent<Health>().m_health > 0).OrderBy(p => m_targetMode == AITargetingMode.Weakest
+            ? p.GetComponent<Health>().m_health : Vector3.Distance(p.transform.position, m_transform.position)).FirstOrDefault();
+        if (m_target == null) {
+            stopMoving();
+            return;
+        }
+        if (m_ongoingSeekCount == 0) {
+            findAWay(m_target.transform.position);
+        }
+        updateInMeleeRange();
     }
 
+    /// <summary>
+    /// Turns toward the rotateTo angle at m_rotatingSpeed and walks forward at m_movingSpeed, facing
+    /// the next waypoint of its path.
+    /// </summary>
     public void fixedUpdate()
     {
+        if (m_isPaused || m_isDying || !m_AIActive) return;
+        if (m_isRotating) {
+            m_transform.eulerAngles = new Vector3(0, Mathf.MoveTowardsAngle(m_transform.eulerAngles.y, m_targetRotation.y, m_rotatingSpeed * Time.fixedDeltaTime), 0);
+        }
+        if (m_isMoving && Time.time >= m_canWalkTime) {
+            m_characterController.SimpleMove(m_transform.forward * m_movingSpeed);
+            if (m_path != null && m_currentWayPointIndex < m_path.Length) {
+                lookAt(m_path[m_currentWayPointIndex]);
+                if (Vector3.Distance(m_transform.position, m_path[m_currentWayPointIndex]) < m_movingSpeed * Time.fixedDeltaTime) {
+                    targetNextWaypoint();
+                }
+            }
+        }
     }
 
     /// <summary>
@@ -258,35 +351,55 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
     }
 
     public void findAWay(Vector3 _targetPosition) {
-        
+        m_ongoingSeekCount++;
+        m_seeker.StartPath(m_transform.position, _targetPosition);
     }
 
     public void targetNextWaypoint() {
-        
+        m_currentWayPointIndex++;
+        if (m_currentWayPointIndex < m_path.Length) {
+            startMoving(m_path[m_currentWayPointIndex] - m_transform.position);
+        } else {
+            stopMoving();
+        }
     }
 
     public void PathComplete(Vector3[] _newPoints) {
-        
+        m_ongoingSeekCount--;
+        m_path = _newPoints;
+        m_currentWayPointIndex = 0;
+        targetNextWaypoint();
     }
 
     public void death() {
-        
+        m_isDying = true;
+        stopMoving();
+        stopAttacking();
+        deactivateAI();
+        GetComponent<Poolable>().returnToPool();
     }
 
     public void setSpeedMultiplier(float _speedMultiplier) {
+        m_movingSpeed = m_originalBaseMovingSpeed * _speedMultiplier;
     }
 
     public void onPoolBorrow(PoolTicket _ticket) {
-
+        m_isDying = false;
+        m_charging = false;
+        m_movingSpeed = m_originalBaseMovingSpeed;
+        m_attackCooldown = m_originalAttackCooldown;
+        gameObject.layer = m_originalLayer;
     }
 
     public void onPoolReturn() {
-        
+        deactivateAI();
     }
 
     public void setAttackCooldownMultiplier(float _m) {
+        m_attackCooldown = m_originalAttackCooldown * _m;
     }
 
     public void setAttackCooldown(float _cd) {
+        m_attackCooldown = m_originalAttackCooldown = _cd;
     }
 }

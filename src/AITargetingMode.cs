@@ -1,2 +1,4 @@
 public enum AITargetingMode {
+    Nearest,
+    Weakest
 }

@@ -37,6 +37,7 @@ public class AiSpawnScript : MonoBehaviour {
     void Awake() {
         m_logic = FindObjectOfType<GameSceneLogicController>();
         m_renderer = GetComponent<Renderer>();
+        GetComponent<VisibleIndicator>().setController(this);
     }
 
     public void OnPauseGame() {

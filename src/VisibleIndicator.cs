@@ -8,14 +8,20 @@ public class VisibleIndicator : MonoBehaviour{
     private AiSpawnScript m_spawner;
 
     public void setController(AIController _controller) {
+        m_aiController = _controller;
     }
 
     public void setController(AiSpawnScript _controller) {
+        m_spawner = _controller;
     }
 
     void OnBecameVisible() {
+        if (m_aiController != null) m_aiController.onBecameVisible();
+        if (m_spawner != null) m_spawner.onBecameVisible();
     }
 
     void OnBecameInvisible() {
+        if (m_aiController != null) m_aiController.onBecameInvisible();
+        if (m_spawner != null) m_spawner.onBecameInvisible();
     }
 }

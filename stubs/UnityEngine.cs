@@ -7,12 +7,10 @@ using System.Reflection;
 
 namespace UnityEngine {
 
-/// <summary>Unity's player loop: the scene's objects and their frames.</summary>
 public static class Engine {
     public static List<GameObject> objects = new List<GameObject>();
     public static bool paused;
 
-    /// <summary>Empties the scene and resets the clock.</summary>
     public static void Clear() {
         objects.Clear();
         paused = false;
@@ -61,7 +59,7 @@ public class Object {
         clone.transform.position = _position;
         clone.transform.rotation = _rotation;
         clone.transform.localScale = _original.transform.localScale;
-        foreach (Component c in _original.components.Where(c => !(c is Transform))) {
+        foreach (Component c in _original.components.Where(c => c is not Transform)) {
             Component copy = (Component)System.Activator.CreateInstance(c.GetType());
             foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
                 f.SetValue(copy, f.GetValue(c));
@@ -94,7 +92,6 @@ public class GameObject : Object {
         return _component;
     }
 
-    /// <summary>Also finds a component by an interface it implements.</summary>
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
     /// <summary>Components of an inactive object wake when it is first switched on.</summary>
@@ -108,7 +105,6 @@ public class GameObject : Object {
         }
     }
 
-    /// <summary>Calls the method of that name on every component that has one.</summary>
     public void SendMessage(string _message, object _value = null) {
         foreach (Component c in components.ToArray()) c.call(_message, _value);
     }
@@ -162,7 +158,14 @@ public class Collision { }
 
 public class Renderer : Component { }
 
-public class ParticleEmitter : Component { }
+public class ParticleEmitter : Component {
+    public bool emit;
+}
+
+public static class Physics {
+    /// <summary>Nothing collides here, so there is nothing to ignore.</summary>
+    public static void IgnoreCollision(Collider _a, Collider _b) { }
+}
 
 public class CharacterController : Collider {
     /// <summary>Moves by a speed per second, without its vertical part.</summary>
@@ -182,11 +185,7 @@ public class Camera : Component { }
 public struct Vector3 {
     public float x, y, z;
 
-    public Vector3(float _x, float _y, float _z) {
-        x = _x;
-        y = _y;
-        z = _z;
-    }
+    public Vector3(float _x, float _y, float _z) => (x, y, z) = (_x, _y, _z);
 
     public static Vector3 zero => new Vector3(0, 0, 0);
     public static Vector3 one => new Vector3(1, 1, 1);
@@ -199,7 +198,6 @@ public struct Vector3 {
     public static Vector3 operator +(Vector3 _a, Vector3 _b) => new Vector3(_a.x + _b.x, _a.y + _b.y, _a.z + _b.z);
     public static Vector3 operator -(Vector3 _a, Vector3 _b) => new Vector3(_a.x - _b.x, _a.y - _b.y, _a.z - _b.z);
     public static Vector3 operator *(Vector3 _a, float _f) => new Vector3(_a.x * _f, _a.y * _f, _a.z * _f);
-    public static Vector3 operator *(float _f, Vector3 _a) => _a * _f;
     public static Vector3 operator /(Vector3 _a, float _f) => _a * (1 / _f);
     public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
 }
@@ -231,6 +229,12 @@ public static class Mathf {
     public static float Sqrt(float _f) => System.MathF.Sqrt(_f);
     public static float Sin(float _f) => System.MathF.Sin(_f);
     public static float Cos(float _f) => System.MathF.Cos(_f);
+    public static float Clamp01(float _f) => System.Math.Clamp(_f, 0, 1);
+
+    public static float MoveTowardsAngle(float _current, float _target, float _maxDelta) {
+        float delta = ((_target - _current) % 360 + 540) % 360 - 180;
+        return _current + System.Math.Clamp(delta, -_maxDelta, _maxDelta);
+    }
 }
 
 public static class Time {
