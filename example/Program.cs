@@ -3,8 +3,7 @@
 using System.Linq;
 using UnityEngine;
 
-// An object is built switched off, so its inspector fields are set before its Awake; a prefab
-// stays off.
+// An object is built off, so its fields are set before its Awake; a prefab stays off.
 GameObject Make(string _name, Vector3 _position) {
     GameObject gameObject = new GameObject(_name);
     gameObject.SetActive(false);
@@ -18,7 +17,10 @@ GameObject Mummy(Vector3 _position) {
     ai.m_movingSpeed = 4;
     ai.m_rotatingSpeed = 360;
     ai.m_attackRange = 1.5f;
-    mummy.AddComponent<MeleeAttack>();
+    ai.m_attackCooldown = 1.5f;
+    MeleeAttack melee = mummy.AddComponent<MeleeAttack>();
+    melee.m_attackDamage = 5;
+    melee.m_attackCooldown = 1;
     mummy.AddComponent<VisibleIndicator>();
     mummy.AddComponent<Seeker>();
     mummy.AddComponent<CharacterController>();
@@ -39,9 +41,17 @@ foreach (GameObject player in players) {
 logic.m_players = players;
 logicObject.SetActive(true);
 
-GameObject enemy = Mummy(new Vector3(0, 0, -10));
-enemy.SetActive(true);
-enemy.GetComponent<AIController>().activateAI();
+// A mummy that blasts around itself; the waves bring melee ones.
+GameObject blaster = Mummy(new Vector3(8, 0, 14));
+blaster.GetComponent<AIController>().m_attackMode = AIAttackMode.Shoot;
+blaster.AddComponent<ShootAttack>();
+MummyAOEAttack blast = blaster.AddComponent<MummyAOEAttack>();
+blast.m_aoeRadius = 3;
+blast.m_aoeDamage = 8;
+blast.m_AOEBlastEffect = Make("Blast effect", Vector3.zero);
+blast.m_AOEExplosionSoundPrefabs = new[] { Make("Blast sound", Vector3.zero) };
+blaster.SetActive(true);
+blaster.GetComponent<AIController>().activateAI();
 
 // A treasure whose pick-up starts two waves, each of one spawner of mummies.
 GameObject spawner = Make("Spawner", Vector3.zero);
@@ -64,23 +74,17 @@ pickup.m_waveSystemGameObject = waveObject;
 pickup.m_shadowBlob = new GameObject("Shadow blob");
 pickup.m_score = 500;
 pickup.sfxPickUp = Make("Pick-up sound", Vector3.zero);
-pickup.sfxPickUp.AddComponent<DieAfter>().m_aliveTime = 1;
 treasure.SetActive(true);
 
-for (int frame = 1; frame <= 150; frame++) {
+for (int frame = 1; frame <= 250; frame++) {
     if (frame == 10) {
         players[0].transform.position = treasure.transform.position;
         treasure.SendMessage("OnTriggerEnter", players[0].GetComponent<Collider>());
         Debug.Log($"{players[0].name} picks up the treasure: score {logic.m_score}");
     }
-    if (frame == 100) {
-        Debug.Log("The spawner is destroyed");
-        Object.FindObjectOfType<AiSpawnScript>().GetComponent<Health>().damage(20);
-    }
     Engine.Frame();
-    if (frame % 25 == 0) {
-        GameObject[] mummies = Engine.objects.Where(o => o.activeSelf && o.name == "Mummy").ToArray();
-        Debug.Log($"t={Time.time:F1}s: {mummies.Length} mummies, the first at {mummies[0].transform.position}, "
-            + $"{Vector3.Distance(mummies[0].transform.position, players[0].transform.position):F1} from {players[0].name}");
+    if (frame % 50 == 0) {
+        Debug.Log($"t={Time.time:F1}s: mummies at " + string.Join(" ", Engine.objects.Where(o => o.activeSelf && o.name == "Mummy")
+            .Select(o => o.transform.position)) + "; health " + string.Join(", ", players.Select(p => p.GetComponent<Health>().m_health)));
     }
 }

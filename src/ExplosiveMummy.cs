@@ -10,7 +10,15 @@ public class ExplosiveMummy : MonoBehaviour {
     public float m_aoeRadius;
     public float m_aoeDamage;
 
+    void death() {
+        explode();
+    }
+
     private void explode() {
-        
+        foreach (Health hit in Health.within(transform.position, m_aoeRadius)) {
+            if (hit.gameObject != gameObject) hit.damage(m_aoeDamage);
+        }
+        Instantiate(m_AOEBlastEffect, transform.position, Quaternion.identity);
+        Instantiate(m_AOEExplosionSoundPrefabs[Random.Range(0, m_AOEExplosionSoundPrefabs.Length)], transform.position, Quaternion.identity);
     }
 }

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Linq;
 
 /// <summary>
 /// Hit points of a player, enemy or spawner; at zero its object gets the death message.
@@ -17,6 +18,10 @@ public class Health : MonoBehaviour {
         if (m_health <= 0) {
             SendMessage("death");
         }
+    }
+
+    public static Health[] within(Vector3 _center, float _radius) {
+        return FindObjectsOfType<Health>().Where(h => Vector3.Distance(h.transform.position, _center) <= _radius).ToArray();
     }
 
     public void onPoolBorrow(PoolTicket _ticket) {

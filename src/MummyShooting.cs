@@ -39,27 +39,53 @@ public class MummyShooting : MonoBehaviour {
     protected bool m_isPaused = false;
 
     public virtual void Awake() {
-
+        m_logic = FindObjectOfType<GameSceneLogicController>();
+        m_muzzleTransform = transform;
+        m_audioSource = GetComponent<AudioSource>();
+        m_movingComponent = GetComponent<MovableCharacter>();
+        m_originalBaseDamage = projectileDamage;
     }
 
     public virtual void startShooting() {
-        
+        m_isShooting = true;
+        m_movingComponent.setSpeedMultiplier(m_whileShootingMoveMultiplier);
     }
 
     public virtual void stopShooting() {
+        m_isShooting = false;
+        m_movingComponent.setSpeedMultiplier(1);
+    }
 
+    void Update() {
+        if (!m_isShooting || m_isPaused || Time.time < m_nextPossibleShot) return;
+        m_nextPossibleShot = Time.time + projectileCooldown;
+        GameObject shot = m_logic.borrow(projectile, m_muzzleTransform.position, m_muzzleTransform.rotation);
+        shot.GetComponent<Projectile>().fire(this, m_muzzleTransform.forward * projectileSpeed);
+        m_audioSource.PlayOneShot(m_shootSounds[Random.Range(0, m_shootSounds.Length)]);
+        GetComponent<AIController>().fireballShot();
+    }
+
+    /// <summary>
+    /// Full damage up to m_damageFalloffStart, falling off to nothing at m_damageFalloffEnd.
+    /// </summary>
+    public int damageAt(float _distance) {
+        return (int)(projectileDamage * Mathf.Clamp01((m_damageFalloffEnd - _distance) / (m_damageFalloffEnd - m_damageFalloffStart)));
     }
 
     public void OnPauseGame() {
+        m_isPaused = true;
     }
 
     public void OnResumeGame() {
+        m_isPaused = false;
     }
 
     public void setDamageMultiplier(float _damageMultiplier) {
+        projectileDamage = (int)(m_originalBaseDamage * _damageMultiplier);
     }
 
     public void onPoolBorrow(PoolTicket _ticket) {
-        
+        projectileDamage = m_originalBaseDamage;
+        m_nextPossibleShot = 0;
     }
 }

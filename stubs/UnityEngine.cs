@@ -178,7 +178,14 @@ public class CharacterController : Collider {
 
 public class AudioClip : Object { }
 
-public class AudioSource : Component { }
+public class AudioSource : Component {
+    public void PlayOneShot(AudioClip _clip) { }
+}
+
+public static class Random {
+    private static System.Random m_random = new System.Random();
+    public static int Range(int _min, int _max) => m_random.Next(_min, _max);
+}
 
 public class Camera : Component { }
 

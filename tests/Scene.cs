@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// Builds scenes as the example does: an object is switched off while its fields are set.
+/// Builds scenes as the example does: an object is off while its fields are set.
 /// </summary>
 static class Scene {
     public static GameObject make(string _name, Vector3 _position = default) {
@@ -14,30 +14,22 @@ static class Scene {
         return gameObject;
     }
 
-    /// <summary>
-    /// A new scene: the logic with Main, and two players.
-    /// </summary>
     public static GameSceneLogicController start() {
         Engine.Clear();
         GameObject logicObject = make("Logic");
         GameSceneLogicController logic = logicObject.AddComponent<GameSceneLogicController>();
         logicObject.AddComponent<Main>();
-        logic.m_players = new[] { player(new Vector3(0, 0, 10)), player(new Vector3(4, 0, 10)) };
+        logic.m_players = new[] { new Vector3(0, 0, 10), new Vector3(4, 0, 10) }.Select(p => {
+            GameObject player = make("Player", p);
+            player.AddComponent<Collider>();
+            player.AddComponent<Health>().m_maxHealth = 100;
+            player.SetActive(true);
+            return player;
+        }).ToArray();
         logicObject.SetActive(true);
         return logic;
     }
 
-    static GameObject player(Vector3 _position) {
-        GameObject player = make("Player", _position);
-        player.AddComponent<Collider>();
-        player.AddComponent<Health>().m_maxHealth = 100;
-        player.SetActive(true);
-        return player;
-    }
-
-    /// <summary>
-    /// A switched-off melee mummy, set as in the scene.
-    /// </summary>
     public static GameObject mummy(Vector3 _position) {
         GameObject mummy = make("Mummy", _position);
         AIController ai = mummy.AddComponent<AIController>();
@@ -45,7 +37,6 @@ static class Scene {
         ai.m_rotatingSpeed = 720;
         ai.m_attackRange = 1.5f;
         ai.m_attackCooldown = 1;
-        ai.m_chargingSpeedMultiplier = 2;
         mummy.AddComponent<Seeker>();
         mummy.AddComponent<CharacterController>();
         mummy.AddComponent<VisibleIndicator>();
