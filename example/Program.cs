@@ -51,7 +51,18 @@ blast.m_aoeDamage = 8;
 blast.m_AOEBlastEffect = Make("Blast effect", Vector3.zero);
 blast.m_AOEExplosionSoundPrefabs = new[] { Make("Blast sound", Vector3.zero) };
 blaster.SetActive(true);
-blaster.GetComponent<AIController>().activateAI();
+
+// On the players' way: a door that wakes the blaster, a key, and an exit to level 2.
+GameObject door = Make("Door", new Vector3(0, 0, 5));
+door.AddComponent<Door>().m_logic = logic;
+door.GetComponent<Door>().m_triggerTargets = new[] { blaster };
+door.SetActive(true);
+GameObject key = Make("Key", new Vector3(0, 0, 5));
+key.AddComponent<InventoryItem>().sfxPickUp = blast.m_AOEExplosionSoundPrefabs[0];
+key.SetActive(true);
+GameObject exit = Make("Exit", new Vector3(0, 0, 5));
+exit.AddComponent<ExitScript>().m_exitToLevel = (Level)2;
+exit.SetActive(true);
 
 // A treasure whose pick-up starts two waves, each of one spawner of mummies.
 GameObject spawner = Make("Spawner", Vector3.zero);
@@ -77,10 +88,12 @@ pickup.sfxPickUp = Make("Pick-up sound", Vector3.zero);
 treasure.SetActive(true);
 
 for (int frame = 1; frame <= 250; frame++) {
-    if (frame == 10) {
+    if (frame == 10 || frame == 250) {
         players[0].transform.position = treasure.transform.position;
-        treasure.SendMessage("OnTriggerEnter", players[0].GetComponent<Collider>());
-        Debug.Log($"{players[0].name} picks up the treasure: score {logic.m_score}");
+        foreach (GameObject touched in frame == 10 ? new[] { door, key, treasure } : new[] { exit }) {
+            touched.SendMessage("OnTriggerEnter", players[0].GetComponent<Collider>());
+        }
+        Debug.Log($"{players[0].name}: score {logic.m_score}, {logic.m_inventory.Count} item, level {Application.loadedLevel}");
     }
     Engine.Frame();
     if (frame % 50 == 0) {

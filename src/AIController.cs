@@ -67,9 +67,6 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
 
     private float m_angleChange;
 
-    /// <summary>
-    /// Yaw that rotateTo set; the AI turns toward it while rotating.
-    /// </summary>
     private Vector3 m_targetRotation;
 
     private float m_spriteAlpha;

@@ -1,6 +1,3 @@
-/// <summary>
-/// What setAIEntity configures an AI from.
-/// </summary>
 public class AIEntity {
     public float m_movingSpeed;
     public float m_rotatingSpeed;

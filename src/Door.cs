@@ -17,10 +17,14 @@ public class Door : MonoBehaviour {
     }
 
     void OnTriggerEnter(Collider _collider) {
-        
+        if (m_logic.isPlayer(_collider.gameObject)) {
+            triggerTargets();
+        }
     }
 
     public void triggerTargets() {
-        
+        foreach (GameObject target in m_triggerTargets) {
+            target.SendMessage("trigger");
+        }
     }
 }

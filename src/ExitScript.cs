@@ -9,10 +9,12 @@ public class ExitScript : MonoBehaviour{
     private GameSceneLogicController m_logic;
 
     void Awake() {
-        
+        m_logic = FindObjectOfType<GameSceneLogicController>();
     }
 
     void OnTriggerEnter(Collider c) {
-        
+        if (m_logic.isPlayer(c.gameObject)) {
+            m_logic.loadLevel(m_exitToLevel);
+        }
     }
 }

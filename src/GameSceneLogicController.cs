@@ -3,12 +3,15 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The scene's logic: the players (set in the scene), the AIs that TheGame runs each frame, the
-/// score and the pools of reused objects.
+/// score, the inventory, the turning pickups, the shown notifiers by id and the pools of reused objects.
 /// </summary>
 public class GameSceneLogicController : MonoBehaviour {
     public GameObject[] m_players;
     public List<AIController> m_activeAIs = new List<AIController>();
     public int m_score;
+    public List<InventoryItemType> m_inventory = new List<InventoryItemType>();
+    public List<ItemRotation> m_rotatingItems = new List<ItemRotation>();
+    public Dictionary<int, NotifierComponent> m_shownNotifiers = new Dictionary<int, NotifierComponent>();
 
     private Dictionary<GameObject, Stack<GameObject>> m_pools = new Dictionary<GameObject, Stack<GameObject>>();
 
@@ -22,6 +25,16 @@ public class GameSceneLogicController : MonoBehaviour {
             sum += player.transform.position;
         }
         return sum / m_players.Length;
+    }
+
+    void Update() {
+        foreach (ItemRotation item in m_rotatingItems) {
+            item.setRotation(new Vector3(0, Time.time * 90, 0));
+        }
+    }
+
+    public void loadLevel(Level _level) {
+        Application.LoadLevel((int)_level);
     }
 
     public void addScore(int _score) {

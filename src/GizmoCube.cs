@@ -6,6 +6,6 @@ using UnityEngine;
 public class GizmoCube : MonoBehaviour {
 
     void OnDrawGizmosSelected() {
-        
+        Gizmos.DrawWireCube(transform.position, transform.localScale);
     }
 }

@@ -11,10 +11,14 @@ public class InventoryItem : MonoBehaviour {
     public GameObject sfxPickUp;
 
     void Awake() {
-        
+        m_logic = FindObjectOfType<GameSceneLogicController>();
     }
 
     void OnTriggerEnter(Collider _collider) {
-        
+        if (m_logic.isPlayer(_collider.gameObject)) {
+            m_logic.m_inventory.Add(m_itemType);
+            Instantiate(sfxPickUp, transform.position, transform.rotation);
+            Destroy(gameObject);
+        }
     }
 }

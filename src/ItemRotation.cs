@@ -8,22 +8,23 @@ public class ItemRotation : MonoBehaviour {
     private Transform m_transform;
 
     void Awake() {
-        
+        m_logic = FindObjectOfType<GameSceneLogicController>();
+        m_transform = transform;
     }
 
     public void setRotation(Vector3 _angles) {
-        
+        m_transform.eulerAngles = _angles;
     }
 
     public void OnBecameVisible() {
-        
+        m_logic.m_rotatingItems.Add(this);
     }
 
     public void OnDisable() {
-        
+        m_logic.m_rotatingItems.Remove(this);
     }
 
     public void OnBecameInvisible() {
-        
+        m_logic.m_rotatingItems.Remove(this);
     }
 }

@@ -1,6 +1,3 @@
-/// <summary>
-/// What an attack slows while it shoots.
-/// </summary>
 public interface MovableCharacter {
     void setSpeedMultiplier(float _speedMultiplier);
 }

@@ -58,9 +58,6 @@ public class MummyAOEAttack : MonoBehaviour {
         m_isPaused = false;
     }
 
-    /// <summary>
-    /// Blasts once each attack cooldown of its AI.
-    /// </summary>
     void Update() {
         if (m_isShooting && !m_isPaused && Time.time >= m_nextPossibleShot) {
             m_nextPossibleShot = Time.time + m_aicontroller.m_attackCooldown;

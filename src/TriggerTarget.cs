@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// What a Door fires.
-/// </summary>
 public abstract class TriggerTarget : MonoBehaviour {
     public abstract void trigger();
 }

@@ -1,6 +1,3 @@
-/// <summary>
-/// Ends after its last wave.
-/// </summary>
 public class WaveSystem : AbstractWave {
     public int m_waveCount;
 

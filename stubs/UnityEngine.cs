@@ -54,7 +54,6 @@ public class Object {
     public static GameObject Instantiate(GameObject _original, Vector3 _position, Quaternion _rotation) {
         GameObject clone = new GameObject(_original.name);
         clone.activeSelf = _original.activeSelf;
-        clone.tag = _original.tag;
         clone.layer = _original.layer;
         clone.transform.position = _position;
         clone.transform.rotation = _rotation;
@@ -73,7 +72,6 @@ public class Object {
 public class GameObject : Object {
     internal List<Component> components = new List<Component>();
     public Transform transform;
-    public string tag = "Untagged";
     public int layer;
     public bool activeSelf { get; internal set; } = true;
 
@@ -105,7 +103,9 @@ public class GameObject : Object {
         }
     }
 
+    /// <summary>A destroyed object gets no more messages.</summary>
     public void SendMessage(string _message, object _value = null) {
+        if (!Engine.objects.Contains(this)) return;
         foreach (Component c in components.ToArray()) c.call(_message, _value);
     }
 }
@@ -219,12 +219,10 @@ public struct Quaternion {
         eulerAngles = new Vector3((_angles.x % 360 + 360) % 360, (_angles.y % 360 + 360) % 360, (_angles.z % 360 + 360) % 360)
     };
 
-    /// <summary>Turns around z, then x, then y, as Unity does.</summary>
+    /// <summary>Turns around y only: the game turns nothing else.</summary>
     public static Vector3 operator *(Quaternion _q, Vector3 _v) {
-        Vector3 a = _q.eulerAngles * Mathf.Deg2Rad;
-        _v = new Vector3(_v.x * Mathf.Cos(a.z) - _v.y * Mathf.Sin(a.z), _v.x * Mathf.Sin(a.z) + _v.y * Mathf.Cos(a.z), _v.z);
-        _v = new Vector3(_v.x, _v.y * Mathf.Cos(a.x) - _v.z * Mathf.Sin(a.x), _v.y * Mathf.Sin(a.x) + _v.z * Mathf.Cos(a.x));
-        return new Vector3(_v.x * Mathf.Cos(a.y) + _v.z * Mathf.Sin(a.y), _v.y, _v.z * Mathf.Cos(a.y) - _v.x * Mathf.Sin(a.y));
+        float a = _q.eulerAngles.y * Mathf.Deg2Rad;
+        return new Vector3(_v.x * Mathf.Cos(a) + _v.z * Mathf.Sin(a), _v.y, _v.z * Mathf.Cos(a) - _v.x * Mathf.Sin(a));
     }
 }
 
@@ -242,6 +240,15 @@ public static class Mathf {
         float delta = ((_target - _current) % 360 + 540) % 360 - 180;
         return _current + System.Math.Clamp(delta, -_maxDelta, _maxDelta);
     }
+}
+
+public static class Application {
+    public static int loadedLevel;
+    public static void LoadLevel(int _index) => loadedLevel = _index;
+}
+
+public static class Gizmos {
+    public static void DrawWireCube(Vector3 _center, Vector3 _size) => Debug.Log($"Gizmo: wire cube at {_center}, size {_size}");
 }
 
 public static class Time {
