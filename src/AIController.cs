@@ -166,7 +166,7 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
     }
 
     /// <summary>
-    /// Shows the attack sprite, fading out over half a second, and holds the AI still as long.
+    /// Starts the attack sprite's half-second fade (updateSpriteAlpha) and holds the AI still as long.
     /// </summary>
     public void meleeAttackMade() {
         m_spriteShowTime = Time.time;
