@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// Wakes the AIs and spawners it holds when a player enters it or it is fired.
-/// </summary>
 public class AIActivationTrigger : MonoBehaviour {
     public GameObject[] m_targets;
 

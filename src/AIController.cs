@@ -19,9 +19,6 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
     private Vector3[] m_path;
     private GameObject m_target;
     private bool m_isAttacking;
-    /// <summary>
-    /// Distance to the target within which the AI attacks.
-    /// </summary>
     public float m_attackRange;
 
     /**
@@ -92,13 +89,9 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
         m_logic = FindObjectOfType<GameSceneLogicController>();
         m_seeker = GetComponent<Seeker>();
         m_attackComponent = m_attackMode == AIAttackMode.Melee ? GetComponent<MeleeAttack>() : GetComponent<ShootAttack>();
-        m_healthComponent = GetComponent<Health>();
         m_characterController = GetComponent<CharacterController>();
         m_AITrigger = FindObjectsOfType<AIActivationTrigger>().FirstOrDefault(t => t.m_targets.Contains(gameObject));
-        m_muzzleTransform = m_transform;
-        m_renderer = GetComponent<Renderer>();
         GetComponent<VisibleIndicator>().setController(this);
-        m_originalLayer = gameObject.layer;
         m_originalBaseMovingSpeed = m_movingSpeed;
         m_originalAttackCooldown = m_attackCooldown;
     }
@@ -289,10 +282,6 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
         m_targetRotation = _rotation;
     }
 
-    /// <summary>
-    /// Picks the target among the living players by m_targetMode, asks for a way there and attacks
-    /// within reach.
-    /// </summary>
     public void update()
     {
         if (m_isPaused || m_isDying || !m_AIActive) return;
@@ -312,10 +301,6 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
         updateInMeleeRange();
     }
 
-    /// <summary>
-    /// Turns toward the rotateTo angle at m_rotatingSpeed and walks forward at m_movingSpeed, facing
-    /// the next waypoint of its path.
-    /// </summary>
     public void fixedUpdate()
     {
         if (m_isPaused || m_isDying || !m_AIActive) return;
@@ -382,10 +367,8 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
 
     public void onPoolBorrow(PoolTicket _ticket) {
         m_isDying = false;
-        m_charging = false;
         m_movingSpeed = m_originalBaseMovingSpeed;
         m_attackCooldown = m_originalAttackCooldown;
-        gameObject.layer = m_originalLayer;
     }
 
     public void onPoolReturn() {

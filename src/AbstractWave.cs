@@ -1,15 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// The base of the wave systems that a treasure starts. Each wave borrows a spawner at every spawn
-/// point; when all of them have died, the next wave starts.
+/// Each wave borrows a spawner at every spawn point; when all of them have died, the next starts.
 /// </summary>
 public abstract class AbstractWave : MonoBehaviour {
     public GameObject m_spawnerPrefab;
     public Transform[] m_spawnPoints;
-    /// <summary>
-    /// Objects whose IListenerDispatcher gets each wave's index as it starts.
-    /// </summary>
     public GameObject[] m_listeners;
 
     protected int m_waveIndex;

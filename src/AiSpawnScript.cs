@@ -36,7 +36,6 @@ public class AiSpawnScript : MonoBehaviour {
 
     void Awake() {
         m_logic = FindObjectOfType<GameSceneLogicController>();
-        m_renderer = GetComponent<Renderer>();
         GetComponent<VisibleIndicator>().setController(this);
     }
 

@@ -9,10 +9,11 @@ public class CameraLockPositionTarget : TriggerTarget {
     private GameSceneLogicController m_logic;
 
     void Awake() {
-        
+        m_cameraGameObject = FindObjectOfType<Camera>().gameObject;
+        m_cameraMovement = m_cameraGameObject.GetComponent<CameraMovement>();
     }
 
     public override void trigger() {
-        
+        m_cameraMovement.lockCamera(transform.position);
     }
 }

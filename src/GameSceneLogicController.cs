@@ -1,12 +1,9 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-/// <summary>
-/// The scene's logic: the players (set in the scene), the AIs that TheGame runs each frame, the
-/// score, the inventory, the turning pickups, the shown notifiers by id and the pools of reused objects.
-/// </summary>
 public class GameSceneLogicController : MonoBehaviour {
     public GameObject[] m_players;
+    public float m_orientation; // yaw of the camera and its walls, in degrees
     public List<AIController> m_activeAIs = new List<AIController>();
     public int m_score;
     public List<InventoryItemType> m_inventory = new List<InventoryItemType>();
@@ -42,8 +39,7 @@ public class GameSceneLogicController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Hands out a returned copy of the prefab, or a new one, placed and switched on; Start does
-    /// not run again on a reused copy, so every script on it gets onPoolBorrow.
+    /// Start does not run again on a reused copy, so every script on it gets onPoolBorrow.
     /// </summary>
     public GameObject borrow(GameObject _prefab, Vector3 _position, Quaternion _rotation) {
         if (!m_pools.ContainsKey(_prefab)) {

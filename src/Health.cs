@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Linq;
 
-/// <summary>
-/// Hit points of a player, enemy or spawner; at zero its object gets the death message.
-/// </summary>
 public class Health : MonoBehaviour {
     public float m_maxHealth;
     public float m_health;
@@ -17,6 +14,9 @@ public class Health : MonoBehaviour {
         m_health -= _damage;
         if (m_health <= 0) {
             SendMessage("death");
+            foreach (CameraPaddingAreaCounter counter in FindObjectsOfType<CameraPaddingAreaCounter>()) {
+                counter.playerDied(gameObject.GetHashCode());
+            }
         }
     }
 

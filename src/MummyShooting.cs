@@ -65,9 +65,6 @@ public class MummyShooting : MonoBehaviour {
         GetComponent<AIController>().fireballShot();
     }
 
-    /// <summary>
-    /// Full damage up to m_damageFalloffStart, falling off to nothing at m_damageFalloffEnd.
-    /// </summary>
     public int damageAt(float _distance) {
         return (int)(projectileDamage * Mathf.Clamp01((m_damageFalloffEnd - _distance) / (m_damageFalloffEnd - m_damageFalloffStart)));
     }

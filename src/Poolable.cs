@@ -1,8 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// A pooled object: returnToPool switches it off and makes it ready for the next borrow.
-/// </summary>
 public class Poolable : MonoBehaviour {
     private PoolTicket m_ticket;
 

@@ -1,9 +1,5 @@
 using UnityEngine;
 
-/// <summary>
-/// A MummyShooting shot: flies on each frame and, on a contact with a Health, deals the damage for
-/// the distance it has flown and goes back to its pool.
-/// </summary>
 public class Projectile : MonoBehaviour {
     private MummyShooting m_shooter;
     private Vector3 m_velocity;

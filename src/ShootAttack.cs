@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Attack mode that keeps its target and the target's health, and has its object's shooting attack
-/// (MummyShooting or MummyAOEAttack) shoot while it attacks.
+/// Has its object's shooting attack (MummyShooting or MummyAOEAttack) shoot while it attacks.
 /// </summary>
 public class ShootAttack : MonoBehaviour, IAttackMode{
     private GameObject m_target;

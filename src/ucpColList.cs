@@ -1,8 +1,5 @@
 using System.Runtime.InteropServices;
 
-/// <summary>
-/// What chipmunk.ucpDidCollide fills.
-/// </summary>
 [StructLayout(LayoutKind.Sequential)]
 class ucpColList {
 }

@@ -17,12 +17,10 @@ public static class Engine {
         Time.time = 0;
     }
 
-    /// <summary>One frame: Start once before a component's first frame, then FixedUpdate, Update
-    /// and LateUpdate on each component of an active object.</summary>
-    public static void Frame(float _deltaTime = 0.02f) {
+    public static void Frame() {
         if (paused) return;
-        Time.deltaTime = Time.fixedDeltaTime = _deltaTime;
-        Time.time += _deltaTime;
+        Time.deltaTime = Time.fixedDeltaTime = 0.02f;
+        Time.time += Time.deltaTime;
         foreach (string message in new[] { "FixedUpdate", "Update", "LateUpdate" }) {
             foreach (Component c in objects.ToArray().SelectMany(o => o.components.ToArray())) {
                 if (!c.gameObject.activeSelf) continue;
@@ -49,15 +47,11 @@ public class Object {
         Engine.objects.Remove(_object);
     }
 
-    /// <summary>Copies the public fields of each component, as Unity copies a prefab's inspector
-    /// values; the clone keeps the original's active state and wakes if active.</summary>
     public static GameObject Instantiate(GameObject _original, Vector3 _position, Quaternion _rotation) {
         GameObject clone = new GameObject(_original.name);
         clone.activeSelf = _original.activeSelf;
-        clone.layer = _original.layer;
         clone.transform.position = _position;
         clone.transform.rotation = _rotation;
-        clone.transform.localScale = _original.transform.localScale;
         foreach (Component c in _original.components.Where(c => c is not Transform)) {
             Component copy = (Component)System.Activator.CreateInstance(c.GetType());
             foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public)) {
@@ -72,7 +66,6 @@ public class Object {
 public class GameObject : Object {
     internal List<Component> components = new List<Component>();
     public Transform transform;
-    public int layer;
     public bool activeSelf { get; internal set; } = true;
 
     public GameObject(string _name = "GameObject") {
@@ -92,7 +85,6 @@ public class GameObject : Object {
 
     public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
-    /// <summary>Components of an inactive object wake when it is first switched on.</summary>
     public void SetActive(bool _value) {
         bool wasActive = activeSelf;
         activeSelf = _value;
@@ -113,7 +105,6 @@ public class GameObject : Object {
 public class Component : Object {
     public GameObject gameObject { get; internal set; }
     public Transform transform => gameObject.transform;
-    public new string name => gameObject.name;
     internal bool awoken, started;
 
     public T GetComponent<T>() => gameObject.GetComponent<T>();
@@ -126,7 +117,6 @@ public class Component : Object {
         call("Awake", null);
     }
 
-    /// <summary>Calls the method of that name, private ones of base classes too.</summary>
     internal void call(string _message, object _value) {
         for (System.Type type = GetType(); type != null; type = type.BaseType) {
             MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
@@ -168,7 +158,6 @@ public static class Physics {
 }
 
 public class CharacterController : Collider {
-    /// <summary>Moves by a speed per second, without its vertical part.</summary>
     public bool SimpleMove(Vector3 _speed) {
         _speed.y = 0;
         transform.position += _speed * Time.deltaTime;
@@ -187,7 +176,9 @@ public static class Random {
     public static int Range(int _min, int _max) => m_random.Next(_min, _max);
 }
 
-public class Camera : Component { }
+public class Camera : Component {
+    public float fieldOfView = 60, aspect = 16f / 9;
+}
 
 public struct Vector3 {
     public float x, y, z;
@@ -201,6 +192,8 @@ public struct Vector3 {
     public Vector3 normalized => magnitude > 1e-5f ? this / magnitude : zero;
 
     public void Normalize() => this = normalized;
+    public static Vector3 MoveTowards(Vector3 _from, Vector3 _to, float _maxDistance) =>
+        Distance(_from, _to) <= _maxDistance ? _to : _from + (_to - _from).normalized * _maxDistance;
     public static float Distance(Vector3 _a, Vector3 _b) => (_a - _b).magnitude;
     public static Vector3 operator +(Vector3 _a, Vector3 _b) => new Vector3(_a.x + _b.x, _a.y + _b.y, _a.z + _b.z);
     public static Vector3 operator -(Vector3 _a, Vector3 _b) => new Vector3(_a.x - _b.x, _a.y - _b.y, _a.z - _b.z);
@@ -209,15 +202,16 @@ public struct Vector3 {
     public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
 }
 
-/// <summary>Held as Euler angles in degrees, each kept in 0..360.</summary>
 public struct Quaternion {
     public Vector3 eulerAngles;
 
     public static Quaternion identity => new Quaternion();
 
     public static Quaternion Euler(Vector3 _angles) => new Quaternion {
-        eulerAngles = new Vector3((_angles.x % 360 + 360) % 360, (_angles.y % 360 + 360) % 360, (_angles.z % 360 + 360) % 360)
+        eulerAngles = new Vector3(wrap(_angles.x), wrap(_angles.y), wrap(_angles.z))
     };
+
+    static float wrap(float _angle) => (_angle % 360 + 360) % 360;
 
     /// <summary>Turns around y only: the game turns nothing else.</summary>
     public static Vector3 operator *(Quaternion _q, Vector3 _v) {
@@ -234,11 +228,15 @@ public static class Mathf {
     public static float Sqrt(float _f) => System.MathF.Sqrt(_f);
     public static float Sin(float _f) => System.MathF.Sin(_f);
     public static float Cos(float _f) => System.MathF.Cos(_f);
-    public static float Clamp01(float _f) => System.Math.Clamp(_f, 0, 1);
+    public static float Tan(float _f) => System.MathF.Tan(_f);
+    public static float Abs(float _f) => System.Math.Abs(_f);
+    public static float Max(float _a, float _b) => System.Math.Max(_a, _b);
+    public static float Clamp(float _f, float _min, float _max) => System.Math.Clamp(_f, _min, _max);
+    public static float Clamp01(float _f) => Clamp(_f, 0, 1);
 
     public static float MoveTowardsAngle(float _current, float _target, float _maxDelta) {
         float delta = ((_target - _current) % 360 + 540) % 360 - 180;
-        return _current + System.Math.Clamp(delta, -_maxDelta, _maxDelta);
+        return _current + Clamp(delta, -_maxDelta, _maxDelta);
     }
 }
 
@@ -257,7 +255,7 @@ public static class Time {
 
 public static class Debug {
     public static void Log(object _message) => System.Console.WriteLine(_message);
-    public static void LogError(object _message) => System.Console.WriteLine(_message);
+    public static void LogError(object _message) => Log(_message);
 
     /// <summary>Pauses the frame loop, as the editor pauses.</summary>
     public static void Break() => Engine.paused = true;
