@@ -139,8 +139,10 @@ public class CameraMovement : MonoBehaviour {
             m_latestPlayerMidPoints.Enqueue(midPoint);
             m_latestPlayerMidPointsTimestamps.Enqueue(Time.time);
             removeOldTrackingPoints();
+            Vector3 movement = midPoint - (Vector3)m_latestPlayerMidPoints.Peek();
+            m_latestPlayerMidPointsMagnitude = movement.magnitude;
             updateVelocityCompensation();
-            setCameraTarget(midPoint + (midPoint - (Vector3)m_latestPlayerMidPoints.Peek()) * (m_compensationFactor * m_cameraDiffMultiplier));
+            setCameraTarget(midPoint + movement * (m_compensationFactor * m_cameraDiffMultiplier));
         }
         updateCameraWallsAndArea();
     }
@@ -194,7 +196,6 @@ public class CameraMovement : MonoBehaviour {
     }
 
     void updateVelocityCompensation() {
-        m_latestPlayerMidPointsMagnitude = (m_logic.getPlayersMidPoint() - (Vector3)m_latestPlayerMidPoints.Peek()).magnitude;
         float change = m_velocityCompensationSpeed * Time.deltaTime;
         m_compensationFactor = Mathf.Clamp01(m_compensationFactor + (m_latestPlayerMidPointsMagnitude > m_compensationThreshold ? change : -change));
     }
