@@ -256,7 +256,7 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
         
         // Atan2(x, z) measures from +Z toward +X, matching Unity's yaw, e.g. direction (1,0,0)
         // gives 90 degrees.
-        float angle = (Mathf.Atan2(direction.x, direction.z) * Mathf.Rad2Deg);
+        float angle = Mathf.Atan2(direction.x, direction.z) * Mathf.Rad2Deg;
         // Maps the -180..180 result into 0..360, e.g. -90 becomes 270.
         if (angle < 0.0f) {
             angle += 360.0f;
@@ -271,7 +271,7 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
         Vector3 direction = _targetPosition - m_transform.position;
         direction.Normalize();
         
-        float angle = (Mathf.Atan2(direction.x, direction.z) * Mathf.Rad2Deg);
+        float angle = Mathf.Atan2(direction.x, direction.z) * Mathf.Rad2Deg;
         if (angle < 0.0f) {
             angle += 360.0f;
         }
@@ -323,10 +323,10 @@ public partial class AIController : MonoBehaviour, MovableCharacter {
     /// </summary>
     public void impact(Vector3 _impactForce) {
         if (m_takePhysicalImpactOnHit) {
-            // Example: a force of magnitude 20 gives foo 1, so the force is scaled by 1/10.5 to
+            // Example: a force of magnitude 20 gives strength 1, so the force is scaled by 1/10.5 to
             // about 1.9; a zero force keeps scale 2 and stays zero.
-            float foo = (_impactForce.magnitude / 20.0f);
-            _impactForce *= 1.0f / (0.5f + foo * 10.0f);
+            float strength = _impactForce.magnitude / 20.0f;
+            _impactForce *= 1.0f / (0.5f + strength * 10.0f);
             // SimpleMove treats the vector as a velocity and applies gravity, ignoring its y part.
             m_characterController.SimpleMove(_impactForce);
         }

@@ -72,7 +72,7 @@ class chipmunk {
 	public static extern void ucpSetMotorProperties(System.IntPtr constraintPtr, float rate, float maxForce);
 
 	[DllImport(lookFrom)]
-	public static extern void ucpSetSlideJointProperties(System.IntPtr constraintPtr, float minLenght, float maxLength);
+	public static extern void ucpSetSlideJointProperties(System.IntPtr constraintPtr, float minLength, float maxLength);
 
 	[DllImport(lookFrom)]
 	public static extern void ucpRemoveConstraint(System.IntPtr constraintPtr);

@@ -12,7 +12,7 @@ public class MummyAOEAttack : MonoBehaviour {
 
     private Transform m_muzzleTransform;
 
-    private AIController m_aicontroller;
+    private AIController m_aiController;
 
     public GameObject m_AOEBlastEffect;
 
@@ -35,7 +35,7 @@ public class MummyAOEAttack : MonoBehaviour {
     public virtual void Awake() {
         m_logic = FindObjectOfType<GameSceneLogicController>();
         m_muzzleTransform = transform;
-        m_aicontroller = GetComponent<AIController>();
+        m_aiController = GetComponent<AIController>();
         m_movingComponent = GetComponent<MovableCharacter>();
         m_originalBaseDamage = m_aoeDamage;
     }
@@ -60,7 +60,7 @@ public class MummyAOEAttack : MonoBehaviour {
 
     void Update() {
         if (m_isShooting && !m_isPaused && Time.time >= m_nextPossibleShot) {
-            m_nextPossibleShot = Time.time + m_aicontroller.m_attackCooldown;
+            m_nextPossibleShot = Time.time + m_aiController.m_attackCooldown;
             impactHangarounders();
         }
     }
@@ -74,7 +74,7 @@ public class MummyAOEAttack : MonoBehaviour {
         }
         m_logic.borrow(m_AOEBlastEffect, center, Quaternion.identity);
         Instantiate(m_AOEExplosionSoundPrefabs[Random.Range(0, m_AOEExplosionSoundPrefabs.Length)], center, Quaternion.identity);
-        m_aicontroller.animateAOE();
+        m_aiController.animateAOE();
     }
 
     public void onPoolBorrow(PoolTicket _ticket) {
