@@ -129,13 +129,13 @@ public class CameraMovement : MonoBehaviour {
         if (m_omitUpdate) return;
         updateOrientationToLogic();
         updateCameraZeroLevelBorders();
-        updateZoom();
+        Vector3 midPoint = m_logic.getPlayersMidPoint();
+        updateZoom(midPoint);
         if (m_lockPosition.HasValue) {
             Vector3 target = m_lockPosition.Value;
             target.y = m_cameraCurrentHeight;
             m_transform.position = Vector3.MoveTowards(m_transform.position, target, m_targetSeekSpeed * Time.deltaTime);
         } else {
-            Vector3 midPoint = m_logic.getPlayersMidPoint();
             m_latestPlayerMidPoints.Enqueue(midPoint);
             m_latestPlayerMidPointsTimestamps.Enqueue(Time.time);
             removeOldTrackingPoints();
@@ -171,11 +171,10 @@ public class CameraMovement : MonoBehaviour {
         m_cameraCurrentHeight = Mathf.Clamp(m_cameraCurrentHeight + _change, m_cameraOriginalHeight, m_cameraOriginalHeight + m_cameraMaxRising);
     }
 
-    void updateZoom() {
-        Vector3 midPoint = m_logic.getPlayersMidPoint();
+    void updateZoom(Vector3 _midPoint) {
         m_playerAngleVariance = 0;
         for (int i = 0; i < m_playerAngles.Length; i++) {
-            Vector3 offset = m_logic.m_players[i].transform.position - midPoint;
+            Vector3 offset = m_logic.m_players[i].transform.position - _midPoint;
             float angle = m_playerAngles[i] = Mathf.Atan2(offset.x, offset.z) - m_transform.eulerAngles.y * Mathf.Deg2Rad;
             // How far toward the view's border the player stands: 1 is on it.
             float spread = 2 * offset.magnitude * Mathf.Max(Mathf.Abs(Mathf.Sin(angle)) / m_zeroLevelSize.x, Mathf.Abs(Mathf.Cos(angle)) / m_zeroLevelSize.z);
